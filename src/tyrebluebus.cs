@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class tyrebluebus : MonoBehaviour {
+	float speed = 600f;
+	// Use this for initialization
+	void Start () {
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+		transform.Rotate (new Vector3 (speed * Time.deltaTime, 0, 0));
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public interface videoAdResponse
+{
+	void onVideoComplete ();
+	void onVideoCancelled ();
+	void onVideoNotReady ();
+}
