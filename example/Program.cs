@@ -23,7 +23,11 @@ public static class Host
 		Start();
 		string line;
 		while ((line = Console.ReadLine()) != null)
-			Do(line);
+			try {
+				Do(line);
+			} catch (Exception e) when (e is NullReferenceException || e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) {
+				Console.WriteLine("cannot do that here (is the object's name right, and is it active?)");
+			}
 	}
 
 	/// <summary>Loads scene 1 and runs its first frame, as the game's start does.</summary>

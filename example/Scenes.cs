@@ -134,5 +134,6 @@ public static class Scenes
 		Add<tyreforblue>(Obj("BlueCarWheel"));
 		Add<tyrebluebus>(Obj("BlueBusWheel"));
 		Obj("Cone", tag: "destroy", z: 10);
+		Obj("Wall", z: -10);
 	}
 }

@@ -280,8 +280,7 @@ public class GameManager : MonoBehaviour, videoAdResponse
 	private string getTimePresentation(int _currentTime){
 		int minutes = _currentTime / 60;
 		int seconds = _currentTime % 60;
-		// Seconds are not zero-padded, so 65 shows as "1:5".
-		return minutes + ":" + seconds;
+		return minutes + ":" + seconds.ToString ("00");
 	}
 
 	private void Update(){
@@ -295,8 +294,7 @@ public class GameManager : MonoBehaviour, videoAdResponse
 			timeManager ();
 		}
 
-		// True unless both flags are set, so Escape still toggles pause after a win or loss.
-		if (!gameover || !gamewin) {
+		if (!gameover && !gamewin) {
 
 			if (Input.GetKeyDown (KeyCode.Escape) && !ispasue) {
 				Pause ();
@@ -419,7 +417,8 @@ public class GameManager : MonoBehaviour, videoAdResponse
 
 	public void onVideoCancelled ()
 	{
-        
+		gameover = true;
+		Gameover ();
 	}
 
 	public void onVideoNotReady ()

@@ -56,6 +56,10 @@ public class HealthManager : MonoBehaviour
         }
     }
 
+    private void OnCollisionEnter(Collision _collision){
+        OnDemageReceiver(_collision.relativeVelocity.magnitude);
+    }
+
     private void playerDeath()
     {
         setHealth(0, _maxHealth);

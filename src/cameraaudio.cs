@@ -25,7 +25,7 @@ public class cameraaudio : MonoBehaviour {
 	}
 	public void camaudio()
 	{
-		if (PlayerPrefs.GetInt ("soundenable") == 2) {
+		if (PlayerPrefs.GetInt ("soundenable") == 0) {
 			came1.GetComponent<AudioSource> ().enabled = false;
 		} 
 		else if (PlayerPrefs.GetInt ("soundenable") == 1) {

@@ -26,7 +26,7 @@ public class carstop : MonoBehaviour {
 	}
 	void OnTriggerExit(Collider other)
 	{
-		if (other.gameObject.tag != "Bus") {
+		if (other.gameObject.tag == "Bus") {
 			Invoke ("MoveCar", 3f);
 		}
 	}

@@ -25,6 +25,16 @@ public abstract class Play
 			Host.Do(line);
 	}
 
+	/// <summary>From the menu into a level of mode 1 or 3 (unlocked first where needed), with the bus that Right clicks choose.</summary>
+	protected static void Level(int level, string mode = "1", int rights = 0)
+	{
+		PlayerPrefs.SetInt("LevelsUnlocked", System.Math.Max(level, PlayerPrefs.GetInt("LevelsUnlocked")));
+		Do("click MainMenu MenuBtn Play");
+		for (int i = 0; i < rights; i++)
+			Do("click MainMenu MenuBtn Right");
+		Do("click MainMenu MenuBtn Next", "click MainMenu MenuBtn " + mode, "click MainMenu LevelSelect " + level, "wait 0.1");
+	}
+
 	/// <summary>An active object by name, or null.</summary>
 	protected static GameObject Obj(string name) => GameObject.Find(name);
 }
