@@ -114,7 +114,7 @@ public static class Scenes
 			"click", new AudioClip(), "Levels", layouts, "level21", Obj("FreeLayout", active: false),
 			"player1", buses[0], "player2", buses[1], "player3", buses[2], "m1", cameras[0], "m2", cameras[1], "m3", cameras[2],
 			"a", buses[0], "b", buses[1], "c", buses[2]);
-		Add<RotationHandler>(Obj("MiniMapCamera"), "_target", buses[0].transform, "_localRotation", new Vector3(90, 0, 0));
+		Add<RotationHandler>(Obj("MiniMapCamera"), "_target", buses[0].transform, "_localRotation", new Vector3(60, 0, 0));
 		var handbrake = Obj("HandbrakeButton", canvas);
 		Add<Animator>(handbrake);
 		Add<ParkingManager>(Obj("ParkingZone", x: 3), "rcc1", controllers[0], "rcc2", controllers[1], "rcc3", controllers[2], "handbreak", handbrake,

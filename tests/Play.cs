@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -35,6 +36,25 @@ public abstract class Play
 		Do("click MainMenu MenuBtn Next", "click MainMenu MenuBtn " + mode, "click MainMenu LevelSelect " + level, "wait 0.1");
 	}
 
+	protected static string Scene => SceneManager.GetActiveScene().name;
+
 	/// <summary>An active object by name, or null.</summary>
 	protected static GameObject Obj(string name) => GameObject.Find(name);
+
+	/// <summary>An object of the scene by name, active or not.</summary>
+	protected static GameObject Built(string name) => Scenes.built.Find(o => o.name == name);
+
+	/// <summary>What the game prints while the lines are carried out.</summary>
+	protected static string Printed(params string[] lines)
+	{
+		var output = new System.IO.StringWriter();
+		var console = System.Console.Out;
+		System.Console.SetOut(output);
+		try {
+			Do(lines);
+		} finally {
+			System.Console.SetOut(console);
+		}
+		return output.ToString();
+	}
 }
