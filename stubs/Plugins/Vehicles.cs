@@ -10,8 +10,8 @@ public class RCC_CarControllerV3 : MonoBehaviour
 /// <summary>Moves a traffic car along its forward while it is not stopped.</summary>
 public class iMove : MonoBehaviour
 {
-	public float speed = 5;
-	public bool moving = true;
+	float speed = 5;
+	bool moving = true;
 
 	public void Stop() => moving = false;
 	public void StartMove() => moving = true;

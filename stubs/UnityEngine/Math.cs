@@ -106,7 +106,7 @@ namespace UnityEngine
 		static readonly System.Random random = new System.Random();
 
 		/// <summary>An int from min up to, not including, max.</summary>
-		public static int Range(int min, int max) => min < max ? random.Next(min, max) : min;
+		public static int Range(int min, int max) => random.Next(min, max);
 		public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
 
 		public static Vector3 insideUnitSphere {
