@@ -389,6 +389,7 @@ public class GameManager : MonoBehaviour, videoAdResponse
 				yield return 0;
 			}
 			watchvideo = true;
+			gameover = true;
 			panels [4].SetActive (false);
 			Gameover ();
 
@@ -424,6 +425,7 @@ public class GameManager : MonoBehaviour, videoAdResponse
 	public void onVideoNotReady ()
 	{
 		gameover = true;
+		Gameover ();
 	}
 
 	/// <summary>
@@ -432,6 +434,8 @@ public class GameManager : MonoBehaviour, videoAdResponse
 	public void quitwatch(){
 		panels [4].SetActive (false);
 		StopCoroutine (lastRoutine);
+		watchvideo = true;
 		gameover = true;
+		Gameover ();
 	}
 }

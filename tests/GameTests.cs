@@ -131,20 +131,23 @@ public class GameTests : Play
 		Do("wait 1");
 		Assert.Null(Obj("VideoOfferPanel"));
 		Assert.NotNull(Obj("GameOverPanel"));
+		Do("key Escape");
+		Assert.Null(Obj("PausePanel"));
 	}
 
 	[Fact]
 	public void DecliningOrAVideoNotReadyLosesTheRound()
 	{
 		Level(11, "3");
-		Do("wait 50.1", "click GameManager quitwatch");
+		Do("wait 50.1", "click GameManager quitwatch", "wait 0.1");
 		Assert.True(GameManager.gameover);
-		Do("wait 8.2");
 		Assert.NotNull(Obj("GameOverPanel"));
+		Assert.Null(Obj("VideoOfferPanel"));
 		Do("click GameManager Restart", "wait 50.1");
 		Assert.False(GameManager.gameover);
 		Do("video failed", "click GameManager watchbtn");
 		Assert.True(GameManager.gameover);
+		Assert.NotNull(Obj("GameOverPanel"));
 	}
 
 	[Fact]
