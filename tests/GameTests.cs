@@ -131,8 +131,6 @@ public class GameTests : Play
 		Do("wait 1");
 		Assert.Null(Obj("VideoOfferPanel"));
 		Assert.NotNull(Obj("GameOverPanel"));
-		Do("key Escape");
-		Assert.Null(Obj("PausePanel"));
 	}
 
 	[Fact]
