@@ -26,7 +26,6 @@ public class adInitialize : MonoBehaviour {
 	public static bool initializeOnce = true;
 	void Awake () {
 		Time.timeScale = 1;
-		var _add = AdsManager.Instance;
 		if (initializeOnce == true)
 		{
 			AdsManager.BannerAtLeft = true; //set true for banner at left else false will be banner right
