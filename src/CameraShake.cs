@@ -7,8 +7,8 @@ using UnityEngine;
 public class CameraShake : MonoBehaviour {
 	[SerializeField]
 	private float _shakeIntensity,_shakeDecay;
-	private Vector3 _orignalPosition;
-	private Quaternion _orignalRotation;
+	private Vector3 _originalPosition;
+	private Quaternion _originalRotation;
 	private float _initializeShake = 0f;
 
 
@@ -26,11 +26,11 @@ public class CameraShake : MonoBehaviour {
 	}
 
 	private void shake(){
-		transform.position = _orignalPosition + Random.insideUnitSphere * _shakeIntensity;
-		transform.rotation = new Quaternion (_orignalRotation.x + Random.Range (-_shakeIntensity, _shakeIntensity) * .2f,
-			_orignalRotation.y + Random.Range (-_shakeIntensity, _shakeIntensity) * .2f,
-			_orignalRotation.z + Random.Range (-_shakeIntensity, _shakeIntensity) * .2f,
-			_orignalRotation.w + Random.Range (-_shakeIntensity, _shakeIntensity) * .2f);
+		transform.position = _originalPosition + Random.insideUnitSphere * _shakeIntensity;
+		transform.rotation = new Quaternion (_originalRotation.x + Random.Range (-_shakeIntensity, _shakeIntensity) * .2f,
+			_originalRotation.y + Random.Range (-_shakeIntensity, _shakeIntensity) * .2f,
+			_originalRotation.z + Random.Range (-_shakeIntensity, _shakeIntensity) * .2f,
+			_originalRotation.w + Random.Range (-_shakeIntensity, _shakeIntensity) * .2f);
 		// Shake lasts about shakeInitialization / _shakeDecay frames, e.g. 1 / 0.05 = 20 frames; a
 		// zero decay never ends it.
 		_initializeShake -= _shakeDecay;
@@ -41,8 +41,8 @@ public class CameraShake : MonoBehaviour {
 	/// the base.
 	/// </summary>
 	public void shakeCamera(float _shakeInitialization = 1f){
-		_orignalPosition = transform.position;
-		_orignalRotation = transform.rotation;
+		_originalPosition = transform.position;
+		_originalRotation = transform.rotation;
 		_initializeShake = _shakeInitialization;
 	}
 }

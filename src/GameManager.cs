@@ -19,7 +19,7 @@ public class GameManager : MonoBehaviour, videoAdResponse
 	[SerializeField]
 	private GameObject[] panels;
 	public static bool gameover;
-	private bool ispasue;
+	private bool ispause;
 	public static bool isnext;
 	[SerializeField]
 	private Text _timer;
@@ -254,7 +254,7 @@ public class GameManager : MonoBehaviour, videoAdResponse
 		AdsManager.Instance.hideBanner ();
 	}
 	private void timeManager(){
-		if (ispasue) {
+		if (ispause) {
 			return;
 		}
 		// Counts from scene load, so pausing with timeScale does not stop it; an extension adds to
@@ -296,9 +296,9 @@ public class GameManager : MonoBehaviour, videoAdResponse
 
 		if (!gameover && !gamewin) {
 
-			if (Input.GetKeyDown (KeyCode.Escape) && !ispasue) {
+			if (Input.GetKeyDown (KeyCode.Escape) && !ispause) {
 				Pause ();
-			} else if (Input.GetKeyDown (KeyCode.Escape) && ispasue) {
+			} else if (Input.GetKeyDown (KeyCode.Escape) && ispause) {
 				Resume ();
 			}
 		}
@@ -315,11 +315,11 @@ public class GameManager : MonoBehaviour, videoAdResponse
 	void GameWin(){
 		// Progress only advances when replaying the highest unlocked level, adding one level and
 		// 500 score; replaying earlier levels gives nothing.
-		int _levelunloacked = PlayerPrefs.GetInt ("LevelsUnlocked", 0);
+		int _levelunlocked = PlayerPrefs.GetInt ("LevelsUnlocked", 0);
 
 		if (MainMenuManager.LevelSelected != 21) {
-			if (MainMenuManager.LevelSelected == _levelunloacked) {
-				PlayerPrefs.SetInt ("LevelsUnlocked",_levelunloacked + 1);
+			if (MainMenuManager.LevelSelected == _levelunlocked) {
+				PlayerPrefs.SetInt ("LevelsUnlocked",_levelunlocked + 1);
 				PlayerPrefs.SetInt ("Score",PlayerPrefs.GetInt("Score",0) + 500);
 			}
 		}
@@ -345,7 +345,7 @@ public class GameManager : MonoBehaviour, videoAdResponse
 		}
 	}
 	public void Pause(){
-		ispasue = true;
+		ispause = true;
 		panels [3].SetActive (false);
 		panels [0].SetActive (true);
 		AdsManager.Instance.showBanner ();
@@ -355,7 +355,7 @@ public class GameManager : MonoBehaviour, videoAdResponse
 	}
 
 	public void Resume(){
-		ispasue = false;
+		ispause = false;
 		panels [3].SetActive (true);
 		panels [0].SetActive (false);
 		Time.timeScale = 1;

@@ -47,8 +47,8 @@ public class HealthManager : MonoBehaviour
         if (_currentHealth > 0 && !_death)
         {
             // Damage scales with the collision magnitude, e.g. 40 × 0.5 = 20 health lost.
-            float _localDemage = _collisionMagnitude * _healthDemageFactor;
-            _currentHealth -= _localDemage;
+            float _localDamage = _collisionMagnitude * _healthDemageFactor;
+            _currentHealth -= _localDamage;
             if (_currentHealth <= 0)
                 playerDeath();
             else

@@ -10,7 +10,7 @@ public class ParkingManager : MonoBehaviour {
 	private RCC_CarControllerV3 rcc3;
 	[SerializeField]
 	private GameObject handbreak;
-	GameObject parkingmanger;
+	GameObject parkingmanager;
 	[SerializeField]
 	private GameObject dropenemyforblue;
 	[SerializeField]
@@ -47,8 +47,8 @@ public class ParkingManager : MonoBehaviour {
 		handbraketext.SetActive (false);
 		handbreak.GetComponent<Animator> ().enabled = false;
 		iscivilianwalk = false;
-		parkingmanger = GameObject.FindGameObjectWithTag ("ParkingManager");
-		parkingmanger.SetActive (false);
+		parkingmanager = GameObject.FindGameObjectWithTag ("ParkingManager");
+		parkingmanager.SetActive (false);
 	}
 	void civilianwalk()
 	{
@@ -74,7 +74,7 @@ public class ParkingManager : MonoBehaviour {
 						}
 						dropenemyforwhite.SetActive (true);
 						dropenemyforgreen.SetActive (true);
-						parkingmanger.SetActive (true);
+						parkingmanager.SetActive (true);
 						Invoke ("civilianwalk", 0.3f);
 				} else if (MainMenuManager.LevelSelected == 10) {
 					print ("level 1o trueeeeeeeeeeeeeeee");
@@ -85,7 +85,7 @@ public class ParkingManager : MonoBehaviour {
 						}
 						dropenemyforwhite.SetActive (true);
 						dropenemyforgreen.SetActive (true);
-						parkingmanger.SetActive (true);
+						parkingmanager.SetActive (true);
 						Invoke ("civilianwalk", 0.3f);
 				} 
 				else if (MainMenuManager.LevelSelected == 20) {
@@ -97,13 +97,13 @@ public class ParkingManager : MonoBehaviour {
 						}
 						dropenemyforwhite.SetActive (true);
 						dropenemyforgreen.SetActive (true);
-						parkingmanger.SetActive (true);
+						parkingmanager.SetActive (true);
 						Invoke ("civilianwalk", 0.3f);
 				}
 			} else if (MainMenuManager.LevelSelected % 2 != 0 || MainMenuManager.LevelSelected > 20) {
 						handbraketext.SetActive (false);
 						if (dropenemyforblue) {
-							parkingmanger.SetActive (true);
+							parkingmanager.SetActive (true);
 						}
 						Invoke ("civilianwalk", 0f);
 						Invoke ("completetrue", 3f);
