@@ -31,7 +31,7 @@ public class GameManager : MonoBehaviour, videoAdResponse
 	private Material[] mat;
 	[SerializeField]
 	private AudioClip click;
-	private AudioSource ads;
+	private AudioSource audioSource;
 
 	[SerializeField]
 	private GameObject[] Levels;
@@ -72,7 +72,7 @@ public class GameManager : MonoBehaviour, videoAdResponse
 		// Only used for levels above 20, which load a random layout.
 		random = Random.Range (0, Levels.Length);
 		carrender.material = mat [MainMenuManager.BusIndex];
-		ads = GetComponent<AudioSource> ();
+		audioSource = GetComponent<AudioSource> ();
 		// Only Mode 3 shows and runs the countdown.
 		if(PlayerPrefs.GetInt("Mode",0) == 3)
 		{

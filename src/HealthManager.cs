@@ -95,9 +95,9 @@ public class HealthManager : MonoBehaviour
         // and collider, fly apart alone.
         _localRigidbody.isKinematic = true;
         _localRigidbody.useGravity = false;
-        Rigidbody _localRigidBody = _carBody.AddComponent<Rigidbody>();
+        Rigidbody _carBodyRigidbody = _carBody.AddComponent<Rigidbody>();
         _oilExplosion.SetActive(true);
-        _localRigidBody.AddForce(_oilExplosion.transform.up * _mobileBodyExplosionForce,ForceMode.Impulse);
+        _carBodyRigidbody.AddForce(_oilExplosion.transform.up * _mobileBodyExplosionForce,ForceMode.Impulse);
         foreach (GameObject _part in _tires)
         {
 

@@ -7,7 +7,7 @@ public class MainMenuManager : MonoBehaviour {
 	private GameObject[] menupanel;
 	[SerializeField]
 	private AudioClip click;
-	AudioSource ads;
+	AudioSource audioSource;
 	[SerializeField]
 	private string rateuslink;
 	public static int LevelSelected;
@@ -113,7 +113,7 @@ public class MainMenuManager : MonoBehaviour {
 				menupanel [2].SetActive (true);
 			}
 		}
-		ads = gameObject.GetComponent<AudioSource> ();
+		audioSource = gameObject.GetComponent<AudioSource> ();
 		DefaultSetting ();
 		Scoretext.text = PlayerPrefs.GetInt ("Score").ToString ();
 		AdsManager.Instance.showBanner ();
@@ -213,7 +213,7 @@ public class MainMenuManager : MonoBehaviour {
 	{
 		if (PlayerPrefs.GetInt ("LevelsUnlocked") >= levelnum) 
 		{
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			LevelSelected = levelnum;
 			menupanel [4].SetActive (true);
 			SceneManager.LoadScene (2);
@@ -228,7 +228,7 @@ public class MainMenuManager : MonoBehaviour {
 	{
 		if (btnname == "Play") 
 		{
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			menupanel [0].SetActive (false);
 			menupanel [7].SetActive (false);
 			menupanel [1].SetActive (true);
@@ -237,26 +237,26 @@ public class MainMenuManager : MonoBehaviour {
 		}
 		if (btnname == "Rateus") 
 		{
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			Application.OpenURL (rateuslink);
 		}
 		if (btnname == "Right") 
 		{
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			showNext ();
 		}
 		if (btnname == "Left") 
 		{
 			showPrevious ();
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 		}
 
 		if (btnname == "setting") {
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			menupanel [7].SetActive (true);
 		}
 		if (btnname == "soundon") {
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			PlayerPrefs.SetInt ("soundenable", 1);
 			if (PlayerPrefs.GetInt ("soundenable") == 1) {
 				gameObject.GetComponent<AudioSource> ().volume = 1f;
@@ -266,7 +266,7 @@ public class MainMenuManager : MonoBehaviour {
 			print ("soundon");
 		}
 		if (btnname == "soundoff") {
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			PlayerPrefs.SetInt ("soundenable", 0);
 			menupanel [7].SetActive (false);
 			if (PlayerPrefs.GetInt ("soundenable") == 0) {
@@ -277,7 +277,7 @@ public class MainMenuManager : MonoBehaviour {
 		}
 		if (btnname == "Next") 
 		{
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			PlayerPrefs.SetInt ("playerbus",BusIndex);
 			menupanel [1].SetActive (false);
 			menupanel [2].SetActive (true);
@@ -285,14 +285,14 @@ public class MainMenuManager : MonoBehaviour {
 		}
 		if (btnname == "1") 
 		{
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			PlayerPrefs.SetInt ("Mode", 1);
 			menupanel [2].SetActive (false);
 			menupanel [3].SetActive (true);
 		}
 		if (btnname == "2") 
 		{
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			PlayerPrefs.SetInt ("Mode", 2);
 			LevelSelected = 21;
 			menupanel [2].SetActive (false);
@@ -301,56 +301,56 @@ public class MainMenuManager : MonoBehaviour {
 		}
 		if (btnname == "3") 
 		{
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			PlayerPrefs.SetInt ("Mode", 3);
 			menupanel [2].SetActive (false);
 			menupanel [6].SetActive (true);
 		}
 		if (btnname == "Yes") 
 		{
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			Application.Quit ();
 		}
 		if (btnname == "No") 
 		{
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			menupanel [5].SetActive (false);
 		}
 		if (btnname == "moreapp") 
 		{
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			Application.OpenURL ("https://play.google.com/store/apps/developer?id=Sample+Studio");
 		}
 		if (btnname == "share") 
 		{
-			ads.PlayOneShot (click);
+			audioSource.PlayOneShot (click);
 			Application.OpenURL ("https://play.google.com/store/apps/details?id=com.samplestudio.proton.coach.bus.simulator");
 		}
 		if (btnname == "Back") 
 		{
 			if (menupanel [0].activeSelf && !menupanel[5].activeSelf) {
-				ads.PlayOneShot (click);
+				audioSource.PlayOneShot (click);
 				menupanel [5].SetActive (true);
 				AdsManager.Instance.showBanner ();
 				AdsManager.Instance.showHeyzapApplovin ();
 			} else if (menupanel [0].activeSelf &&  menupanel[5].activeSelf) {
-				ads.PlayOneShot (click);
+				audioSource.PlayOneShot (click);
 				menupanel [5].SetActive (false);
 			}
 			else if (menupanel [1].activeSelf) {
-				ads.PlayOneShot (click);
+				audioSource.PlayOneShot (click);
 				menupanel [1].SetActive (false);
 				menupanel [0].SetActive (true);
 				mainCamera.SetActive (false);
 				canvascam.SetActive (true);
 			} else if (menupanel [2].activeSelf) {
-				ads.PlayOneShot (click);
+				audioSource.PlayOneShot (click);
 				menupanel [1].SetActive (true);
 				menupanel [2].SetActive (false);
 				canvascam.SetActive (false);
 				mainCamera.SetActive (true);
 			} else if (menupanel [3].activeSelf || menupanel[6].activeSelf) {
-				ads.PlayOneShot (click);
+				audioSource.PlayOneShot (click);
 				menupanel [3].SetActive (false);
 				menupanel [2].SetActive (true);
 				if (menupanel [6].activeSelf) {
